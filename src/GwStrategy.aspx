@@ -183,7 +183,7 @@
 
         <div id="userGroup">
             <dl class="query_conditions">
-                <form name="Form1" action="GwStrategy.aspx" method="post">
+                <form id="Form1" name="Form1" action="GwStrategy.aspx" method="post">
 				<input type="hidden" id="hidenPageIndex" name="page"/>
                 <dt><span>计费方式名称:</span>
                 </dt>

@@ -14,7 +14,7 @@ using System.Collections.Generic;
 /// GwStrategy 的摘要说明
 
 /// </summary>
-public class _GwStrategy : PageBase<SysUser>,System.Web.SessionState.IRequiresSessionState
+public partial class _GwStrategy : PageBase<SysUser>,System.Web.SessionState.IRequiresSessionState
 {
     private string _strategyId;
     /// <summary>

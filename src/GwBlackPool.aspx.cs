@@ -16,7 +16,7 @@ using Model;
 /// GwBlackPool 的摘要说明
 
 /// </summary>
-public class _GwBlackPool : PageBase<SysUser>,System.Web.SessionState.IRequiresSessionState
+public partial class _GwBlackPool : PageBase<SysUser>,System.Web.SessionState.IRequiresSessionState
 {
     private List<GwBlackPool> GwPoolList;
     protected void Page_Load(object sender, EventArgs e)

@@ -14,7 +14,7 @@ using System.Web.UI.WebControls.WebParts;
 /// Renders the header and one row per tablespace returned by the utility DAO, as table rows only;
 /// the page supplies the surrounding table element.
 /// </summary>
-public class TableSpace : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
+public partial class TableSpace : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
     protected void Page_Load(object sender, EventArgs e)
     {
