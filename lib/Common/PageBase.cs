@@ -31,6 +31,15 @@ namespace Common
         }
 
         /// <summary>
+        /// Mono leaves the charset out of Content-Type unless it is set.
+        /// </summary>
+        protected override void OnPreInit(EventArgs e)
+        {
+            Response.Charset = "utf-8";
+            base.OnPreInit(e);
+        }
+
+        /// <summary>
         /// Lets the request go on only when the signed-in user holds the right; rights are a
         /// comma-separated list of right codes.
         /// </summary>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="BlackUsers.aspx.cs" Inherits="BlackUsers" %>
