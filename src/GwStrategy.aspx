@@ -91,18 +91,18 @@
         function disEdit(id) {
             var frm = document.forms['Form2'];
             frm.strategyId.value = id;
-            sendRefresh("strategy_control.do?method=edit", ",取得需要修改的数据", frm);
+            sendRefresh("GwStrategyEdit.aspx", ",取得需要修改的数据", frm);
         }
         //删除
         function disDel(id) {
             var frm = document.forms['Form2'];
             if (confirm('确定删除吗？') == true) {
                 frm.strategyId.value = id;
-                sendRefresh("strategy_control.do?method=del", ",删除计费方式", frm);
+                sendRefresh("GwStrategy.aspx?op=del", ",删除计费方式", frm);
             }
         }
         //删除多个
-        function disDel() {
+        function disDelChecked() {
             var frm = document.forms['Form2'];
 
             var ids = "";
@@ -121,7 +121,7 @@
 
             if (confirm('确定删除吗？') == true) {
                 frm.strategyId.value = ids;
-                sendRefresh("strategy_control.do?method=del", ",删除计费方式", frm);
+                sendRefresh("GwStrategy.aspx?op=del", ",删除计费方式", frm);
             }
         }
 
@@ -197,6 +197,8 @@
             </dl>
             <div class="hr_line">
             </div>
+            <form name="Form2" action="GwStrategy.aspx" method="post" onsubmit="return true;">
+            <input type="hidden" name="strategyId" />
             <div class="opera_div_2">
                 <table border="0" cellspacing="0" cellpadding="0">
                     <tbody>
@@ -207,7 +209,7 @@
                                 </a>
                             </td>
                             <td valign="middle">
-                                <a class="opera_btn" href="javascript:disDel();">
+                                <a class="opera_btn" href="javascript:disDelChecked();">
                                     <img src="images/ed_delete.png" alt="删除" width="14" height="14" />
                                     删除
                                 </a>
@@ -229,6 +231,7 @@
                     <%=ViewState["list"]%>
                 </tbody>
             </table>
+            </form>
         </div>
     </div>
     <div id="choose_black_user_pool" style="display:none;" title="选择黑名单池">正在加载...</div>

@@ -41,6 +41,12 @@ public partial class _GwStrategy : PageBase<SysUser>,System.Web.SessionState.IRe
     protected void Page_Load(object sender, EventArgs e)
     {
         CheckRight("101", FailedOperation.Abort);
+        if (Request["op"] == "del")
+        {
+            // Back to the list by GET, since the posted strategyId would filter it.
+            new GwStrategyDao().Delete(Request["strategyId"]);
+            Response.Redirect("GwStrategy.aspx");
+        }
 
         if (!Page.IsPostBack)
         {

@@ -13,7 +13,8 @@ public class StrategyTests
 
     private static void SeedStrategies(int count)
     {
-        Site.Sql("TRUNCATE gw_strategy RESTART IDENTITY; INSERT INTO gw_strategy (strategy_name) SELECT 's' || g FROM generate_series(1, @p0) g", count);
+        Site.Sql("INSERT INTO sys_user (login_name, password, rights) VALUES ('clerk', 'pw', '1010,102') ON CONFLICT DO NOTHING;"
+            + " TRUNCATE gw_strategy RESTART IDENTITY; INSERT INTO gw_strategy (strategy_name) SELECT 's' || g FROM generate_series(1, @p0) g", count);
     }
 
     [Fact]
@@ -55,10 +56,58 @@ public class StrategyTests
     [Fact]
     public async Task RefusedWithoutRight101OrWithoutSignIn()
     {
-        Site.Sql("INSERT INTO sys_user (login_name, password, rights) VALUES ('clerk', 'pw', '1010,102') ON CONFLICT DO NOTHING");
+        SeedStrategies(1);
 
         Assert.Equal(HttpStatusCode.Forbidden, (await (await Site.Browser("clerk", "pw")).Get("GwStrategy.aspx")).Status);
         Assert.Equal(HttpStatusCode.Forbidden, (await (await Site.Browser()).Get("GwStrategy.aspx")).Status);
         Assert.Equal(HttpStatusCode.Forbidden, (await (await Site.Browser("admin", "wrong")).Get("GwStrategy.aspx")).Status);
+    }
+
+    private static async Task<string[]> Posted(string path, params string[] form)
+    {
+        var response = await (await Site.Browser("admin", "admin")).PostAsync(path, Site.Form(form));
+        Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+        return await ListedNames("");
+    }
+
+    [Fact]
+    public async Task AddsAStrategy()
+    {
+        SeedStrategies(2);
+
+        Assert.Equal(new[] { "s1", "s2", "s9" }, await Posted("GwStrategyEdit.aspx", "op", "save", "strategyId", "", "StrategyName", " s9 "));
+    }
+
+    [Fact]
+    public async Task EditsTheStrategy()
+    {
+        SeedStrategies(3);
+        var (_, body) = await (await Site.Browser("admin", "admin")).Get("GwStrategyEdit.aspx?strategyId=2");
+
+        Assert.Contains("name=\"StrategyName\" value=\"s2\"", body);
+        Assert.Equal(new[] { "s1", "s7", "s3" }, await Posted("GwStrategyEdit.aspx", "op", "save", "strategyId", "2", "StrategyName", "s7"));
+    }
+
+    [Fact]
+    public async Task DeletesOneRowOrTheCheckedRows()
+    {
+        SeedStrategies(5);
+
+        Assert.Equal(new[] { "s1", "s3", "s4", "s5" }, await Posted("GwStrategy.aspx?op=del", "strategyId", "2"));
+        Assert.Equal(new[] { "s4" }, await Posted("GwStrategy.aspx?op=del", "strategyId", ",1,3,5"));
+    }
+
+    [Fact]
+    public async Task RefusesAnEmptyNameAndEditOrDeleteWithoutRight101()
+    {
+        SeedStrategies(1);
+        var admin = await Site.Browser("admin", "admin");
+        var clerk = await Site.Browser("clerk", "pw");
+        var response = await admin.PostAsync("GwStrategyEdit.aspx", Site.Form("op", "save", "strategyId", "1", "StrategyName", " "));
+
+        Assert.Contains("请输入计费方式名称！", await response.Content.ReadAsStringAsync());
+        Assert.Equal(HttpStatusCode.Forbidden, (await clerk.PostAsync("GwStrategyEdit.aspx", Site.Form("op", "save", "strategyId", "", "StrategyName", "x"))).StatusCode);
+        Assert.Equal(HttpStatusCode.Forbidden, (await clerk.GetAsync("GwStrategy.aspx?op=del&strategyId=1")).StatusCode);
+        Assert.Equal(new[] { "s1" }, await ListedNames(""));
     }
 }

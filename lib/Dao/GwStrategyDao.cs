@@ -34,5 +34,29 @@ namespace Dao
             }
             return list;
         }
+    
+        /// <summary>
+        /// Inserts a new strategy when the id is empty, else renames that one.
+        /// </summary>
+        public int Save(string strategyId, string strategyName)
+        {
+            using (BaseDao db = new BaseDao())
+            {
+                return strategyId == ""
+                    ? db.Execute("INSERT INTO gw_strategy (strategy_name) VALUES (@p0)", strategyName)
+                    : db.Execute("UPDATE gw_strategy SET strategy_name = @p0 WHERE strategy_id::text = @p1", strategyName, strategyId);
+            }
+        }
+
+        /// <summary>
+        /// Deletes the strategies whose ids the comma-separated list holds.
+        /// </summary>
+        public int Delete(string strategyIds)
+        {
+            using (BaseDao db = new BaseDao())
+            {
+                return db.Execute("DELETE FROM gw_strategy WHERE strategy_id::text = ANY (@p0)", (object)(strategyIds ?? "").Split(','));
+            }
+        }
     }
 }
