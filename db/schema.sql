@@ -34,4 +34,22 @@ CREATE TABLE IF NOT EXISTS gw_strategy (
     strategy_name varchar(100) NOT NULL
 );
 
+-- The SMS log, written by the gateway: sm_type 1 短信, 2 彩信; sm_class 1 精确发送, 2 营销短信.
+CREATE TABLE IF NOT EXISTS gw_sm_log (
+    sm_id bigserial PRIMARY KEY USING INDEX TABLESPACE "SMGWLOG",
+    submit_time timestamp NOT NULL,
+    mobile varchar(20) NOT NULL,
+    sm_type smallint NOT NULL CHECK (sm_type IN (1, 2)),
+    sm_class smallint NOT NULL CHECK (sm_class IN (1, 2)),
+    sm_level smallint NOT NULL DEFAULT 0,
+    channel varchar(50) NOT NULL DEFAULT '',
+    signature varchar(50) NOT NULL DEFAULT '',
+    status varchar(20) NOT NULL DEFAULT '',
+    allocated boolean NOT NULL DEFAULT false,
+    sent boolean NOT NULL DEFAULT false,
+    reported boolean NOT NULL DEFAULT false,
+    replied boolean NOT NULL DEFAULT false,
+    billed boolean NOT NULL DEFAULT false
+) TABLESPACE "SMGWLOG";
+
 INSERT INTO sys_user (login_name, password, rights) VALUES ('admin', 'admin', '101') ON CONFLICT DO NOTHING;

@@ -16,6 +16,9 @@
     <script type="text/javascript" src="js/jquery.ui.datepicker.js"></script>
     <script type="text/javascript" src="js/jquery.ui.tabs.js"></script>
     <script type="text/javascript" src="js/datetimepicker.js"></script>
+    <script type="text/javascript" src="js/jquery.timeentry.js"></script>
+    <script type="text/javascript" src="js/echarts.min.js"></script>
+    <script type="text/javascript" src="js/gwsm.js"></script>
     <script type="text/javascript" >
         var selectedDate = '<%=SelectedDate %>';
             var begionTimeHH = '<%=SelectedBeginTime %>';

@@ -16,6 +16,6 @@ public class TableSpaceTests
         var log = rows["<span class=\"label label-primary\">SMGWLOG</span>"];
         Assert.True(data[0] >= 2 && data[1] >= 2 && data[1] <= data[0] + 1, string.Join(" ", data));
         Assert.InRange(data[2], 50, 100);
-        Assert.Equal(0, log[2]);
+        Assert.InRange(log[2], 0.01m, 100);
     }
 }
