@@ -42,11 +42,19 @@ public partial class _GwSm : PageBase<SysUser>, System.Web.SessionState.IRequire
         if (op == "query" || op == "levels" || op == "pools")
         {
             object answer;
-            using (GwSmDao dao = new GwSmDao())
+            if (op == "pools")
             {
-                answer = op == "query" ? Query(dao)
-                    : op == "levels" ? dao.LoadLevels().Rows.Cast<DataRow>().Select(row => row["sm_level"]).ToArray()
-                    : (object)new GwBlackPoolDao().LoadInfoList();
+                using (GwBlackPoolDao dao = new GwBlackPoolDao())
+                {
+                    answer = dao.LoadInfoList();
+                }
+            }
+            else
+            {
+                using (GwSmDao dao = new GwSmDao())
+                {
+                    answer = op == "query" ? Query(dao) : dao.LoadLevels().Rows.Cast<DataRow>().Select(row => row["sm_level"]).ToArray();
+                }
             }
             Response.ContentType = "application/json";
             Response.Write(new JavaScriptSerializer().Serialize(answer));
