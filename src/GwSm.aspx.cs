@@ -86,14 +86,15 @@ public partial class _GwSm : PageBase<SysUser>, System.Web.SessionState.IRequire
         foreach (string st in new[] { "ST1", "ST7" })
         {
             string status = (Request[st + "ERROR"] ?? "").Trim();
-            if (Request["chk" + st] == "1" && status == "")
+            if (Request["chk" + st] != "1")
+            {
+                continue;
+            }
+            if (status == "")
             {
                 return new { error = "请输入排除的" + st + "参数！" };
             }
-            if (Request["chk" + st] == "1")
-            {
-                excluded.Add(status);
-            }
+            excluded.Add(status);
         }
         // smsClass is "type,class" from the class picker; empty picks every class.
         int[] typeClass = (Request["smsClass"] ?? "").Split(',').Select(v => DataConverter.StrToPageInt(v, 0)).Concat(new[] { 0, 0 }).ToArray();
