@@ -67,26 +67,26 @@ public partial class _GwStrategy : PageBase<SysUser>,System.Web.SessionState.IRe
 
         GwStrategyDao dao = new GwStrategyDao();
         // A missing or unparsable page number falls back to page 1.
-        int pageIndex = Common.DataConverter.StrToPageInt(Request["page"], 1);
+        int pageIndex = DataConverter.StrToPageInt(Request["page"], 1);
         int pageSize = 20, totalCount;
 
-        List<GwStrategy> groupList = dao.LoadInfoList(StrategyId, StrategyName,
+        List<GwStrategy> strategyList = dao.LoadInfoList(StrategyId, StrategyName,
              out totalCount, pageSize, pageIndex);
         string list = "";
-        if (groupList != null && groupList.Count > 0)
+        if (strategyList != null && strategyList.Count > 0)
         {
-            int num = 0;
-            foreach (GwStrategy groupInfo in groupList)
+            int rowNumber = 0;
+            foreach (GwStrategy strategyInfo in strategyList)
             {
-                num = num + 1;
+                rowNumber = rowNumber + 1;
                 // Rows alternate between row-1 and row-0 classes, starting with row-1 for the
                 // first row.
-                list += "<tr class=\"row-" + num % 2 + "\" >";
+                list += "<tr class=\"row-" + rowNumber % 2 + "\" >";
                 // The id is JavaScript-string-encoded for the quoted call argument, then
                 // HTML-encoded because it sits inside an href attribute.
-                string jsStrategyId = HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(Convert.ToString(groupInfo.StrategyId)));
-                list += "<td><input type=\"checkbox\" name=\"checkbox\" value=\"" + HttpUtility.HtmlEncode(groupInfo.StrategyId) + "\" /></td>";
-                list += "<td>" + HttpUtility.HtmlEncode(groupInfo.StrategyName) + "</td>";
+                string jsStrategyId = HttpUtility.HtmlEncode(HttpUtility.JavaScriptStringEncode(Convert.ToString(strategyInfo.StrategyId)));
+                list += "<td><input type=\"checkbox\" name=\"checkbox\" value=\"" + HttpUtility.HtmlEncode(strategyInfo.StrategyId) + "\" /></td>";
+                list += "<td>" + HttpUtility.HtmlEncode(strategyInfo.StrategyName) + "</td>";
                 list += "<td nowrap=\"true\">";
                 list += "<a class=\"operator\" href=\"javascript:disEdit('" + jsStrategyId + "');\">";
                 list += "	<img src=\"images/op_01.gif\" alt=\"编辑\" title=\"编辑\" />";
