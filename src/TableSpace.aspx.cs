@@ -23,7 +23,6 @@ public partial class TableSpace : System.Web.UI.Page, System.Web.SessionState.IR
 
     public string RenderTableSpaceTable()
     {
-        string html = "";
         using (GwUtilityDao gwUtility = new GwUtilityDao())
         {
             StringBuilder sb = new StringBuilder();
@@ -44,8 +43,7 @@ public partial class TableSpace : System.Web.UI.Page, System.Web.SessionState.IR
                 sb.AppendFormat("<tr><td>{0}</td><td>{1}MB</td><td>{2}MB</td><td>{3}%</td></tr>",
                 tableSpaceName, dr.GetInt("total_mb"), dr.GetString("used_mb"), dr.GetDecimal("used_pct"));
             }
-            html = sb.ToString();
+            return sb.ToString();
         }
-        return html;
     }
 }
