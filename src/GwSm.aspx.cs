@@ -101,7 +101,7 @@ public partial class _GwSm : PageBase<SysUser>, System.Web.SessionState.IRequire
         DataTable dt = dao.QueryStatis(date.Date + begin, date.Date + end + TimeSpan.FromMinutes(1), typeClass[0], typeClass[1],
             Request["level"] ?? "", List(Request["smsMsg"]), excluded.ToArray(), List(Request["pools"]).Select(int.Parse).ToArray());
 
-        int[][] cells = Enumerable.Range(0, 6).Select(i => new int[6]).ToArray();
+        int[][] cells = Enumerable.Range(0, 6).Select(i => new int[Figures.Length]).ToArray();
         List<string> groups = new List<string>();
         List<int[]> series = new List<int[]>();
         foreach (DataRow row in dt.Rows)
@@ -113,7 +113,7 @@ public partial class _GwSm : PageBase<SysUser>, System.Web.SessionState.IRequire
             if (!groups.Contains(group))
             {
                 groups.Add(group);
-                series.Add(new int[6]);
+                series.Add(new int[Figures.Length]);
             }
             for (int i = 0; i < Figures.Length; i++)
             {
